@@ -47,7 +47,7 @@ namespace SpotifyInstaller
                 Console.WriteLine("Baixando o Spotify...");
                 WebClient client = new WebClient();
                 string SpotifySetup = Path.GetTempFileName() + ".exe";
-                client.DownloadFile("https://downloads.example/releases/SpotifySetup/SpotifySetup.exe", SpotifySetup);
+                client.DownloadFile(Environment.GetEnvironmentVariable("SPOTIFY_SETUP_URL") ?? "https://downloads.example/releases/SpotifySetup/SpotifySetup.exe", SpotifySetup);
 
                 Console.WriteLine("Instalando o Spotify...");
                 Process.Start(SpotifySetup);
@@ -128,7 +128,7 @@ namespace SpotifyInstaller
                 Console.WriteLine("Downloading Spotify...");
                 WebClient client = new WebClient();
                 string SpotifySetup = Path.GetTempFileName() + ".exe";
-                client.DownloadFile("https://downloads.example/releases/SpotifySetup/SpotifySetup.exe", SpotifySetup);
+                client.DownloadFile(Environment.GetEnvironmentVariable("SPOTIFY_SETUP_URL") ?? "https://downloads.example/releases/SpotifySetup/SpotifySetup.exe", SpotifySetup);
 
                 Console.WriteLine("Installing Spotify...");
                 Process.Start(SpotifySetup);
