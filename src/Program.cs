@@ -47,6 +47,7 @@ namespace SpotifyInstaller
                 Console.WriteLine("Baixando o Spotify...");
                 WebClient client = new WebClient();
                 string SpotifySetup = Path.GetTempFileName() + ".exe";
+                File.Delete(Path.ChangeExtension(SpotifySetup, null));
                 client.DownloadFile(Environment.GetEnvironmentVariable("SPOTIFY_SETUP_URL") ?? "https://downloads.example/releases/SpotifySetup/SpotifySetup.exe", SpotifySetup);
 
                 Console.WriteLine("Instalando o Spotify...");
@@ -128,6 +129,7 @@ namespace SpotifyInstaller
                 Console.WriteLine("Downloading Spotify...");
                 WebClient client = new WebClient();
                 string SpotifySetup = Path.GetTempFileName() + ".exe";
+                File.Delete(Path.ChangeExtension(SpotifySetup, null));
                 client.DownloadFile(Environment.GetEnvironmentVariable("SPOTIFY_SETUP_URL") ?? "https://downloads.example/releases/SpotifySetup/SpotifySetup.exe", SpotifySetup);
 
                 Console.WriteLine("Installing Spotify...");
