@@ -27,9 +27,9 @@ namespace SpotifyInstaller
             Console.WriteLine("1 - Portuguese");
             Console.WriteLine("2 - English");
             Console.WriteLine();
-            string ish = Console.ReadLine();
+            string choice = Console.ReadLine();
 
-            if (ish == "1")
+            if (choice == "1")
             {
 
                 string banners = @"   _____ _____   ____ _______ _____ ________     __
@@ -111,7 +111,7 @@ namespace SpotifyInstaller
                 Console.ReadKey();
 
             }
-            else if (ish == "2")
+            else if (choice == "2")
             {
 
                 string banners = @"   _____ _____   ____ _______ _____ ________     __
